@@ -1,6 +1,5 @@
 using System.Data.SQLite;
 
-using Extensions;
 
 namespace dbAnalyst {
 	/// <summary>
