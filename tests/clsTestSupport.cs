@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using DaldaTra.DotNet.ApplicationBase.DataGrid;
 using Npgsql;
 using Xunit;
 
@@ -19,6 +21,11 @@ namespace dbAnalyst.Tests
 		public static T Field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, ANY).GetValue(owner);
+		}
+
+		public static void SetField(object owner, string name, object value)
+		{
+			owner.GetType().GetField(name, ANY).SetValue(owner, value);
 		}
 
 		public static object Call(object owner, string name, params object[] args)
@@ -46,6 +53,53 @@ namespace dbAnalyst.Tests
 			frm.Show();
 			Application.DoEvents();
 			return frm;
+		}
+
+		// -- a comparison of two databases, its results filled by the test
+		public static clsStructureComparison Comparison()
+		{
+			clsStructureComparison objComparison = new clsStructureComparison();
+			objComparison.Connections.Add(new clsConnection("A\ndb_a\nlocalhost", "A :: Data Source=localhost;Initial Catalog=db_a"));
+			objComparison.Connections.Add(new clsConnection("B\ndb_b\nlocalhost", "B :: Data Source=localhost;Initial Catalog=db_b"));
+			SetField(objComparison, "_tables", new SortedDictionary<string, clsTable>());
+			SetField(objComparison, "_indexes", new SortedDictionary<string, clsIndex>());
+			SetField(objComparison, "_foreignKeys", new SortedDictionary<string, clsForeignKey>());
+			SetField(objComparison, "_storedProcedures", new SortedDictionary<string, clsStoredProcedure>());
+			SetField(objComparison, "_viewDefinitions", new SortedDictionary<string, clsViewDef>());
+			return objComparison;
+		}
+
+		// -- a result grid on a shown form, bound to the table
+		public static sbDataGridView Grid(DataTable dt)
+		{
+			Form frm = new Form();
+			sbDataGridView dgv = new sbDataGridView();
+			dgv.Dock = DockStyle.Fill;
+			dgv.AllowUserToAddRows = false;
+			frm.Controls.Add(dgv);
+			frm.Show();
+			dgv.DataSource = dt;
+			Application.DoEvents();
+			return dgv;
+		}
+
+		// -- a key as the grid receives it, with Ctrl and Shift held as given
+		public static bool Key(sbDataGridView dgv, Keys key, Keys modifiers)
+		{
+			object objKeyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", ANY).GetValue(null);
+			byte[] keyState = Field<byte[]>(objKeyboard, "key_state_table");
+			keyState[(int)Keys.ControlKey] = (byte)((modifiers & Keys.Control) != 0 ? 0x80 : 0);
+			keyState[(int)Keys.ShiftKey] = (byte)((modifiers & Keys.Shift) != 0 ? 0x80 : 0);
+			try
+			{
+				Message msg = Message.Create(dgv.Handle, 256, (IntPtr)key, IntPtr.Zero);
+				return dgv.PreProcessMessage(ref msg);
+			}
+			finally
+			{
+				keyState[(int)Keys.ControlKey] = 0;
+				keyState[(int)Keys.ShiftKey] = 0;
+			}
 		}
 
 		// -- a database of the SQL Server stand-in, made anew from the given statements

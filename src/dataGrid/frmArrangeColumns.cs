@@ -75,9 +75,14 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
 
 		private void Handle_btnOK_Click(object sender, EventArgs e)
 		{
+			//
+			// -- each column in turn goes after those already placed: .NET moves a column set to the last
+			//    DisplayIndex there, Mono takes one past the last (it orders equal DisplayIndex by Index)
+			//
+			int intLast = Type.GetType("Mono.Runtime") == null ? _columns.Count - 1 : _columns.Count;
 			for (int intInx = 0; intInx < _columns.Count; intInx++)
 			{
-				_columns[intInx].DisplayIndex = intInx;
+				_columns[intInx].DisplayIndex = intLast;
 				_columns[intInx].Visible = this.clbColumns.GetItemChecked(intInx);
 			}
 			this.DialogResult = DialogResult.OK;
