@@ -100,7 +100,7 @@ namespace dbAnalyst
                                             bool isTextFormatImportant,
                                             bool isOrphanImportant)
         {
-            if (isTextCaseImportant && (AnyMismatchText == "c"))
+            if (AnyMismatchText == "x" || isTextCaseImportant && (AnyMismatchText == "c"))
             {
                 return true;
             }
