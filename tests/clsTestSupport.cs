@@ -83,13 +83,19 @@ namespace dbAnalyst.Tests
 			return dgv;
 		}
 
-		// -- a key as the grid receives it, with Ctrl and Shift held as given
-		public static bool Key(sbDataGridView dgv, Keys key, Keys modifiers)
+		// -- Ctrl and Shift as the program reads them (Control.ModifierKeys)
+		public static void Hold(Keys modifiers)
 		{
 			object objKeyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", ANY).GetValue(null);
 			byte[] keyState = Field<byte[]>(objKeyboard, "key_state_table");
 			keyState[(int)Keys.ControlKey] = (byte)((modifiers & Keys.Control) != 0 ? 0x80 : 0);
 			keyState[(int)Keys.ShiftKey] = (byte)((modifiers & Keys.Shift) != 0 ? 0x80 : 0);
+		}
+
+		// -- a key as the grid receives it
+		public static bool Key(sbDataGridView dgv, Keys key, Keys modifiers)
+		{
+			Hold(modifiers);
 			try
 			{
 				Message msg = Message.Create(dgv.Handle, 256, (IntPtr)key, IntPtr.Zero);
@@ -97,8 +103,7 @@ namespace dbAnalyst.Tests
 			}
 			finally
 			{
-				keyState[(int)Keys.ControlKey] = 0;
-				keyState[(int)Keys.ShiftKey] = 0;
+				Hold(Keys.None);
 			}
 		}
 

@@ -1586,7 +1586,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                             }
                         }
                     }
-                    for (int c = columnCount - 1; c > currentColIndex; c--)
+                    for (int c = columnCount; c > currentColIndex; c--)
                     {
                         if (isMatch(c, currentRowIndex, findWhat, isMatchWholeWord, isMatchCase))
                         {
