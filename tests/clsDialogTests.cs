@@ -96,7 +96,7 @@ namespace dbAnalyst.Tests
 		}
 
 		[Fact]
-		public void ArrangeColumnsAppliesOrderAndVisibilityOnOkOnly()
+		public void ArrangeColumnsAppliesOrderAndVisibilityOnOkOnlyAndResetColumnOrderUndoesIt()
 		{
 			DataTable dt = new DataTable();
 			dt.Columns.Add("a");
@@ -125,6 +125,9 @@ namespace dbAnalyst.Tests
 			}
 			Assert.Equal(new[] { 1, 2, 0 }, new[] { dgv.Columns["a"].DisplayIndex, dgv.Columns["b"].DisplayIndex, dgv.Columns["c"].DisplayIndex });
 			Assert.Equal(new[] { false, true, true }, new[] { dgv.Columns["a"].Visible, dgv.Columns["b"].Visible, dgv.Columns["c"].Visible });
+			dgv.ResetColumnOrder();
+			Assert.Equal(new[] { 0, 1, 2, 3 }, new[] { dgv.Columns["a"].DisplayIndex, dgv.Columns["b"].DisplayIndex, dgv.Columns["c"].DisplayIndex, dgv.Columns.Count });
+			Assert.True(dgv.Columns["a"].Visible);
 			dgv.FindForm().Close();
 		}
 	}

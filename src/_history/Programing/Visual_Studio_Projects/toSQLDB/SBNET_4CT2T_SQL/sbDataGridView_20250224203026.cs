@@ -703,14 +703,13 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
             {
                 dictColumns.Add(dt.Columns[iCol].ColumnName, this.Columns[dt.Columns[iCol].ColumnName]);
             }
-            this.Columns.Clear();
+            // the columns stay in the grid: Mono binds them again when they are cleared and added
             //
             iCol = 0;
             foreach (KeyValuePair<string, DataGridViewColumn> pair in dictColumns)
             {
                 pair.Value.Visible = true;
                 pair.Value.DisplayIndex = iCol++;
-                this.Columns.Add(pair.Value);
             }
         }
 
