@@ -64,6 +64,15 @@ namespace dbAnalyst.Tests
 			clsTestSupport.Click(frm, "btnStructureConfigAvailableDatabasesFilterClear_Click");
 			Assert.Equal(string.Empty, txtFilter.Text);
 			Assert.Equal(3, lvwAvailable.Items.Count);
+			foreach (ListView lvw in new[] { lvwAvailable, lvwSelected })	// -- one heading a name, however often filtered
+			{
+				List<string> lstGroups = new List<string>();
+				foreach (ListViewGroup objGroup in lvw.Groups)
+				{
+					lstGroups.Add(objGroup.Name);
+				}
+				Assert.Equal(new List<string> { "Sales", "Warehouse" }, lstGroups);
+			}
 
 			lvwAvailable.Items[0].Selected = true;
 			lvwAvailable.Items[2].Selected = true;

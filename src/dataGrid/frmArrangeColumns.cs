@@ -113,7 +113,6 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
 			this.clbColumns.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom)
 						| AnchorStyles.Left)
 						| AnchorStyles.Right)));
-			this.clbColumns.CheckOnClick = true;
 			this.clbColumns.IntegralHeight = false;
 			this.clbColumns.Location = new Point(12, 12);
 			this.clbColumns.Name = "clbColumns";

@@ -650,6 +650,8 @@ namespace dbAnalyst
 			// -- clear list views
 			this.lvwStructureConfigAvailableDatabases.Items.Clear();
 			this.lvwStructureConfigSelectedDatabases.Items.Clear();
+			this.lvwStructureConfigAvailableDatabases.Groups.Clear();
+			this.lvwStructureConfigSelectedDatabases.Groups.Clear();
 			//
 			// -- used to filter
 			Regex insFilter = null;
