@@ -10,6 +10,7 @@ namespace dbAnalyst.Tests
 		[InlineData("SELECT [a], 'x -- y' /* c */ FROM [t] WHERE b = 1; -- note", "SELECT a\n, 'x -- y'\nFROM t\nWHERE b = 1")]
 		[InlineData("select a from t left  outer join u on t.id = u.id\r\n  order by a", "select a\nfrom t\nleft outer join u on t.id = u.id\norder by a")]
 		[InlineData("exec p @x = 1 ;\ngo", "exec p @x = 1\n;\n\ngo")]
+		[InlineData("select 'it''s' from t where a<>b or c >= 1", "select 'it''s'\nfrom t\nwhere a <> b\nor c >= 1")]
 		public void ConformedSqlDropsCommentsKeepsLiteralsAndBreaksAtKeywords(string sql, string conformed)
 		{
 			Assert.Equal(conformed, new clsSQLStatement(sql).ConformedSQL);

@@ -137,7 +137,11 @@ namespace dbAnalyst
 					for (; i < s.Length; ++i)
 					{
 						literal.Append(s[i]);
-						if (s[i].Equals(endChar))
+						if (s[i].Equals(endChar) && i < s.Length - 1 && s[i + 1].Equals(endChar))	// doubled: an escaped end character
+						{
+							literal.Append(s[++i]);
+						}
+						else if (s[i].Equals(endChar))
 						{
 							isClosed = true;
 							break;
@@ -271,7 +275,7 @@ namespace dbAnalyst
 						tokens[i] == "<" && tokens[i + 1] == "="  
                         )
 					{
-						keyword = tokens[i] + " " + tokens[i + 1];
+						keyword = tokens[i] + (char.IsLetter(tokens[i][0]) ? " " : string.Empty) + tokens[i + 1];
 						newTokens.Add(keyword);
 						i = i + 1;
 						continue;
