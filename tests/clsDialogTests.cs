@@ -92,6 +92,31 @@ namespace dbAnalyst.Tests
 			}
 			Assert.Equal(1234.25, dgv.SumSelection());
 			Assert.Equal("1,234.25", strShown);
+
+			dt = new DataTable();		// number cells under a culture with a decimal comma
+			dt.Columns.Add("d", typeof(double));
+			dt.Rows.Add(1.5);
+			dt.Rows.Add(1000);
+			dgv.DataSource = dt;
+			dgv.SelectAll();
+			System.Globalization.CultureInfo objCulture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				using (new clsModalWatcher(typeof(frmSumSelection), dlg =>
+				{
+					strShown = ((frmSumSelection)dlg).usrTextSum;
+					dlg.Close();
+				}))
+				{
+					clsTestSupport.Key(dgv, Keys.S, Keys.Control | Keys.Shift);
+				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = objCulture;
+			}
+			Assert.Equal("1.001,5", strShown);
 			dgv.FindForm().Close();
 		}
 

@@ -92,6 +92,17 @@ namespace dbAnalyst.Tests
 				Assert.True(clsTestSupport.Key(dgv, Keys.C, Keys.Control | Keys.Shift));
 			}
 			Assert.Equal(strNoWrap, Clipboard.GetText());
+
+			dgv[2, 0].Value = "{café}";
+			using (new clsModalWatcher(typeof(frmCopySpecial), dlg =>
+			{
+				((frmCopySpecial)dlg).ApplFormat = "FixedWidth";
+				((frmCopySpecial)dlg).btnCopy.PerformClick();
+			}))
+			{
+				clsTestSupport.Key(dgv, Keys.C, Keys.Control | Keys.Shift);
+			}
+			Assert.Contains(@"apple  3   \{caf\u233?\}", (string)Clipboard.GetData(DataFormats.Rtf));
 			dgv.FindForm().Close();
 		}
 
@@ -140,6 +151,7 @@ namespace dbAnalyst.Tests
 			dgv.FilterOnCurrentCellAdditive();
 			Assert.Equal("apple;cherry;", Names(dgv));
 			Assert.Equal("[qty] = '3' (2 rows)", dgv.RowFilterDisplay);
+			Assert.True(dgv.IsFiltered);
 			dgv.CurrentCell = dgv[0, 0];
 			clsTestSupport.Hold(Keys.Control);
 			dgv.FilterOnCurrentCellAdditive();
@@ -148,6 +160,7 @@ namespace dbAnalyst.Tests
 			Assert.Equal("[qty] = '3' and [name] <> 'apple'", dgv.RowFilter);
 			dgv.RemoveFilter();
 			Assert.Equal("none", dgv.RowFilterDisplay);
+			Assert.False(dgv.IsFiltered);
 
 			dgv.CurrentCell = dgv[2, 1];
 			dgv.FilterOnCurrentCellAdditive();
@@ -174,6 +187,12 @@ namespace dbAnalyst.Tests
 			dgv.Unfreeze();
 			Assert.False(dgv.IsFrozen);
 			Assert.False(dgv.Rows[0].Frozen || dgv.Columns[0].Frozen);
+
+			dgv.Columns["qty"].DisplayIndex = Type.GetType("Mono.Runtime") == null ? 2 : 3;	// name, note, qty (as frmArrangeColumns moves a column last)
+			dgv.CurrentCell = dgv[1, 1];
+			dgv.Freeze();
+			Assert.True(dgv.Columns["note"].Frozen && dgv.Columns["note"].DividerWidth == 1);
+			Assert.False(dgv.Columns["qty"].Frozen || dgv.Columns["qty"].DividerWidth == 1);
 			dgv.FindForm().Close();
 		}
 

@@ -177,7 +177,8 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                 // basic color list includes text color used for unformatted text
                 sbRTF.Append(@"{\colortbl ;\red0\green0\blue0;}");
                 sbRTF.Append(@"\viewkind4\uc1\pard\lang1033\cf1\f0\fs20 ");
-                sbRTF.Append(sbClipboardData.ToString().Replace(@"\", @"\\").Replace(Environment.NewLine, @"\par "));
+                sbRTF.Append(System.Text.RegularExpressions.Regex.Replace(sbClipboardData.ToString().Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}"),
+                    @"[^\x00-\x7F]", m => @"\u" + (short)m.Value[0] + "?").Replace(Environment.NewLine, @"\par "));
                 sbRTF.Append("}");
 
                 clipData.SetData(DataFormats.Rtf, sbRTF.ToString());

@@ -288,8 +288,8 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
 
 			strFmt = "#,##0";
 			decSum = SumSelection();
-			intLen = decSum.ToString().Length;
-			intPos = decSum.ToString().IndexOf(".");
+			intLen = decSum.ToString(CultureInfo.InvariantCulture).Length;
+			intPos = decSum.ToString(CultureInfo.InvariantCulture).IndexOf(".");
 			if (intPos >= 0)
 			{
 				strFmt = strFmt + "." + (new string('0', intLen - intPos - 1));
@@ -316,7 +316,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
 
 			foreach (DataGridViewCell objCell in this.SelectedCells)
 			{
-				strValue = objCell.Value.ToString().Trim();
+				strValue = Convert.ToString(objCell.Value, CultureInfo.InvariantCulture).Trim();
 				if (strValue.Length == 0)
 				{
 					decValue = 0;			// Blank Values = 0
@@ -383,6 +383,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
             }
             if (this._frozenColumn > -1)
             {
+                this._frozenColumn = this.GetColumnIndexesInDisplayIndexOrder()[this._frozenColumn];
                 this.Columns[this._frozenColumn].Frozen = true;
                 this.Columns[this._frozenColumn].DividerWidth = 1;
             }
@@ -662,7 +663,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                 {
                     return false;
                 }
-                return this.DataSource.DefaultView.RowFilter.Length == 0;
+                return this.DataSource.DefaultView.RowFilter.Length != 0;
             }
         }
         #endregion
