@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DaldaTra.DotNet.ApplicationBase.DataGrid;
-using DifferenceResxResource = dbAnalyst.Properties.Resources;
 
 namespace dbAnalyst
 {
@@ -154,7 +153,7 @@ namespace dbAnalyst
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.Image = DifferenceResxResource.Stop;
+			this.btnCancel.Image = Properties.Resources.Stop;
 			this.btnCancel.ImageAlign = ContentAlignment.MiddleLeft;
 			this.btnCancel.Location = new Point(4, 2);
 			this.btnCancel.Margin = new Padding(4, 3, 4, 3);

@@ -512,13 +512,13 @@ namespace dbAnalyst
 
 		private void btnStructureConfigSelectDb_Click(object sender, EventArgs e)
 		{
-			for (int interval = this.lvwStructureConfigAvailableDatabases.Items.Count - 1; interval >= 0; interval--)
+			for (int intInx = this.lvwStructureConfigAvailableDatabases.Items.Count - 1; intInx >= 0; intInx--)
 			{
-				ListViewItem objItem = this.lvwStructureConfigAvailableDatabases.Items[interval];
+				ListViewItem objItem = this.lvwStructureConfigAvailableDatabases.Items[intInx];
 				if (objItem.Selected)
 				{
 					ListViewGroup objGroup = objItem.Group;
-					this.lvwStructureConfigAvailableDatabases.Items.RemoveAt(interval);
+					this.lvwStructureConfigAvailableDatabases.Items.RemoveAt(intInx);
 					this.lvwStructureConfigSelectedDatabases.Items.Add(objItem);
 					objItem.Group = objGroup;
 				}
@@ -529,11 +529,11 @@ namespace dbAnalyst
 
 		private void btnStructureConfigUnselectAllDb_Click(object sender, EventArgs e)
 		{
-			for (int interval = this.lvwStructureConfigSelectedDatabases.Items.Count - 1; interval >= 0; interval--)
+			for (int intInx = this.lvwStructureConfigSelectedDatabases.Items.Count - 1; intInx >= 0; intInx--)
 			{
-				ListViewItem objItem = this.lvwStructureConfigSelectedDatabases.Items[interval];
+				ListViewItem objItem = this.lvwStructureConfigSelectedDatabases.Items[intInx];
 				ListViewGroup objGroup = objItem.Group;
-				this.lvwStructureConfigSelectedDatabases.Items.RemoveAt(interval);
+				this.lvwStructureConfigSelectedDatabases.Items.RemoveAt(intInx);
 				objItem.Group = objGroup;
 				this.lvwStructureConfigAvailableDatabases.Items.Add(objItem);
 			}
@@ -543,13 +543,13 @@ namespace dbAnalyst
 
 		private void btnStructureConfigUnselectDb_Click(object sender, EventArgs e)
 		{
-			for (int interval = this.lvwStructureConfigSelectedDatabases.Items.Count - 1; interval >= 0; interval--)
+			for (int intInx = this.lvwStructureConfigSelectedDatabases.Items.Count - 1; intInx >= 0; intInx--)
 			{
-				ListViewItem objItem = this.lvwStructureConfigSelectedDatabases.Items[interval];
+				ListViewItem objItem = this.lvwStructureConfigSelectedDatabases.Items[intInx];
 				if (objItem.Selected)
 				{
 					ListViewGroup objGroup = objItem.Group;
-					this.lvwStructureConfigSelectedDatabases.Items.RemoveAt(interval);
+					this.lvwStructureConfigSelectedDatabases.Items.RemoveAt(intInx);
 					objItem.Group = objGroup;
 					this.lvwStructureConfigAvailableDatabases.Items.Add(objItem);
 				}
@@ -1237,21 +1237,21 @@ namespace dbAnalyst
 				insFilter = new Regex(strPattern, RegexOptions.IgnoreCase);
 			}
 			//
-			foreach (clsViewDef objProc in this._objStructureComparison.ViewDefinitions.Values)
+			foreach (clsViewDef objViewDef in this._objStructureComparison.ViewDefinitions.Values)
 			{
 				//
 				// -- apply filter
 				//
-				if (isFilter && !insFilter.Match(objProc.Name).Success)
+				if (isFilter && !insFilter.Match(objViewDef.Name).Success)
 				{
 					continue;
 				}
 				//
 				// -- apply importance
 				//
-				if (chkImportantDiffViewDef.Checked && !objProc.IsImportantDifference(chkImptDiffViewDefTextCase    .Checked, 
-				                                                                      chkImptDiffViewDefTextFormatting.Checked, 
-				                                                                      chkImptDiffViewDefOrphan        .Checked))
+				if (chkImportantDiffViewDef.Checked && !objViewDef.IsImportantDifference(chkImptDiffViewDefTextCase    .Checked, 
+				                                                                         chkImptDiffViewDefTextFormatting.Checked, 
+				                                                                         chkImptDiffViewDefOrphan        .Checked))
 				{
 					continue;
 				}
@@ -1260,13 +1260,13 @@ namespace dbAnalyst
 				//
 				DataRow dwRow = dtbResults.NewRow();
 				//
-				dwRow[COL_RESULTS_VW_NAME]       = objProc.Name;
-				dwRow[COL_RESULTS_VW_MATCH_TEXT] = objProc.AnyMismatchText;
-				dwRow[COL_RESULTS_VW_MATCH_ORPHAN]      = objProc.AnyOrphan;
+				dwRow[COL_RESULTS_VW_NAME]       = objViewDef.Name;
+				dwRow[COL_RESULTS_VW_MATCH_TEXT] = objViewDef.AnyMismatchText;
+				dwRow[COL_RESULTS_VW_MATCH_ORPHAN]      = objViewDef.AnyOrphan;
 				List<string> lstUniqueMd5 = new List<string>();
 				for (int intDb = 0; intDb < this._objStructureComparison.Connections.Count; intDb++)
 				{
-					string strText = objProc.Text[intDb].Trim();
+					string strText = objViewDef.Text[intDb].Trim();
 					if (strText.Length > 0)
 					{
 						string strTextMd5 = Convert.ToBase64String(new MD5CryptoServiceProvider().ComputeHash(Encoding.Default.GetBytes(strText)));
@@ -1450,13 +1450,13 @@ namespace dbAnalyst
 			this._dgvStructureResultsViewDef.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 			this._dgvStructureResultsViewDef.AutoResizeColumnHeadersHeight();
 			//
-			_dgvStructureResultsViewDef.Columns[COL_RESULTS_SP_MATCH_TEXT].Width   = 20;
-			_dgvStructureResultsViewDef.Columns[COL_RESULTS_SP_MATCH_ORPHAN].Width = 20;
+			_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_TEXT].Width   = 20;
+			_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_ORPHAN].Width = 20;
 			//
-			_dgvStructureResultsViewDef.Columns[COL_RESULTS_SP_MATCH_TEXT].DefaultCellStyle.Alignment   = DataGridViewContentAlignment.TopCenter;
-			_dgvStructureResultsViewDef.Columns[COL_RESULTS_SP_MATCH_ORPHAN].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
+			_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_TEXT].DefaultCellStyle.Alignment   = DataGridViewContentAlignment.TopCenter;
+			_dgvStructureResultsViewDef.Columns[COL_RESULTS_VW_MATCH_ORPHAN].DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopCenter;
 			//
-			for (int intInx = COL_RESULTS_SP_MATCH_ORPHAN+1; intInx < this._dgvStructureResultsViewDef.ColumnCount; intInx++)
+			for (int intInx = COL_RESULTS_VW_MATCH_ORPHAN+1; intInx < this._dgvStructureResultsViewDef.ColumnCount; intInx++)
 			{
 				_dgvStructureResultsViewDef.Columns[intInx].Width = 150;
 			}
@@ -1465,16 +1465,16 @@ namespace dbAnalyst
 			//
 			foreach (DataGridViewRow objRow in this._dgvStructureResultsViewDef.Rows)
 			{
-				if (objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "x" ||
-				   (objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "c" && chkImptDiffViewDefTextCase.Checked) ||
-				   (objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "~" && chkImptDiffViewDefTextFormatting.Checked) ||
-				   (!objRow.Cells[COL_RESULTS_SP_MATCH_ORPHAN].Value.ToString().Trim().Equals(string.Empty) && chkImptDiffViewDefOrphan.Checked))
+				if (objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "x" ||
+				   (objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "c" && chkImptDiffViewDefTextCase.Checked) ||
+				   (objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "~" && chkImptDiffViewDefTextFormatting.Checked) ||
+				   (!objRow.Cells[COL_RESULTS_VW_MATCH_ORPHAN].Value.ToString().Trim().Equals(string.Empty) && chkImptDiffViewDefOrphan.Checked))
 				{
 					objRow.DefaultCellStyle.ForeColor = Color.Red;
 				}
-				else if (objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "c" ||
-				         objRow.Cells[COL_RESULTS_SP_MATCH_TEXT].Value.ToString().Trim() == "~" ||
-				         !objRow.Cells[COL_RESULTS_SP_MATCH_ORPHAN].Value.ToString().Trim().Equals(string.Empty))
+				else if (objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "c" ||
+				         objRow.Cells[COL_RESULTS_VW_MATCH_TEXT].Value.ToString().Trim() == "~" ||
+				         !objRow.Cells[COL_RESULTS_VW_MATCH_ORPHAN].Value.ToString().Trim().Equals(string.Empty))
 				{
 					objRow.DefaultCellStyle.ForeColor = Color.Blue;
 				}

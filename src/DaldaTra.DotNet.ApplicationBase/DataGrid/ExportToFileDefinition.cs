@@ -9,13 +9,13 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
         {
             get
             {
-                return _textQualifer;
+                return _textQualifier;
             }
 
             set
             {
-                _textQualifer = value;
-                _doubleTextQualifier = _textQualifer + _textQualifer;
+                _textQualifier = value;
+                _doubleTextQualifier = _textQualifier + _textQualifier;
             }
         }
 
@@ -30,7 +30,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
         public string FileName = String.Empty;
         public string LineDelimiter = String.Empty;
         public string FieldDelimiter = String.Empty;
-        private string _textQualifer = String.Empty;
+        private string _textQualifier = String.Empty;
         private string _doubleTextQualifier = String.Empty;
         public string DateTimeQualifier = String.Empty;
         public string BooleanQualifier = String.Empty;

@@ -209,12 +209,12 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
         {
             // build the clipboard formating required for html to work correctly
 			StringBuilder sbClipHtml = new StringBuilder(strHTML.Length);
-			string strHTMLStart = (strHTML.Length + 101).ToString().PadLeft(9, '0');
+			string strHTMLEnd = (strHTML.Length + 101).ToString().PadLeft(9, '0');
 			sbClipHtml.Append("Version:1.0" + Environment.NewLine);
 			sbClipHtml.Append("StartHTML:000000101" + Environment.NewLine);
-			sbClipHtml.Append("EndHTML:" + strHTMLStart + Environment.NewLine);
+			sbClipHtml.Append("EndHTML:" + strHTMLEnd + Environment.NewLine);
 			sbClipHtml.Append("StartFragment:000000101" + Environment.NewLine);
-			sbClipHtml.Append("EndFragment:" + strHTMLStart + Environment.NewLine);
+			sbClipHtml.Append("EndFragment:" + strHTMLEnd + Environment.NewLine);
 			sbClipHtml.Append(strHTML);
             
             return sbClipHtml.ToString();

@@ -1337,12 +1337,12 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
         {
             if (msg.Msg == 256)
             {
-                Keys desired = (Keys)((int)msg.WParam);
+                Keys keyCode = (Keys)((int)msg.WParam);
                 Keys modifier = Control.ModifierKeys;
                 bool isShift = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
                 bool isCtrl = (Control.ModifierKeys & Keys.Control) == Keys.Control;
                 //
-                if (desired == Keys.Space)
+                if (keyCode == Keys.Space)
                 {
                     if (isShift)
                     {
@@ -1369,7 +1369,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                         return base.PreProcessMessage(ref msg);
                     }
                 }
-                else if (desired == Keys.End)
+                else if (keyCode == Keys.End)
                 {
                     if (this.ColumnCount > 0 && this.RowCount > 0 && this.CurrentRow != null)
                     {
@@ -1384,17 +1384,17 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                         }
                     }
                 }
-                else if (isCtrl & isShift & (desired == Keys.C))
+                else if (isCtrl & isShift & (keyCode == Keys.C))
                 {
                     this.ShowCopySpecial();
                     return true;
                 }
-                else if (isCtrl & (desired == Keys.C))
+                else if (isCtrl & (keyCode == Keys.C))
                 {
                     this.CopySelectionToClipboard();
                     return true;
                 }
-                else if (isCtrl & isShift & (desired == Keys.S))
+                else if (isCtrl & isShift & (keyCode == Keys.S))
                 {
                     this.ShowSumSelection();
                     return true;
@@ -1469,9 +1469,9 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                 {
 
                     // from the currentRow to the upper rows in same column
-                    for (int col = currentRowIndex - 1; col >= 0; col--)
+                    for (int r = currentRowIndex - 1; r >= 0; r--)
                     {
-                        if (this.isMatch(currentColIndex, col, findWhat, isMatchWholeWord, isMatchCase))
+                        if (this.isMatch(currentColIndex, r, findWhat, isMatchWholeWord, isMatchCase))
                         {
                             return true;
                         }
@@ -1479,22 +1479,22 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                     if (!isActiveColumnOnly)
                     {
                         // between left columns and current column;  in the last row then above row...
-                        for (int ft = currentColIndex - 1; ft >= 0; ft--)
+                        for (int c = currentColIndex - 1; c >= 0; c--)
                         {
-                            for (int ldx = rowCount; ldx >= 0; ldx--)
+                            for (int r = rowCount; r >= 0; r--)
                             {
-                                if (this.isMatch(ft, ldx, findWhat, isMatchWholeWord, isMatchCase))
+                                if (this.isMatch(c, r, findWhat, isMatchWholeWord, isMatchCase))
                                 {
                                     return true;
                                 }
                             }
                         }
                         // between last column and right of current column
-                        for (int x = columnCount; x > currentColIndex; x--)
+                        for (int c = columnCount; c > currentColIndex; c--)
                         {
-                            for (int ydx = rowCount; ydx >= 0; ydx--)
+                            for (int r = rowCount; r >= 0; r--)
                             {
-                                if (this.isMatch(x, ydx, findWhat, isMatchWholeWord, isMatchCase))
+                                if (this.isMatch(c, r, findWhat, isMatchWholeWord, isMatchCase))
                                 {
                                     return true;
                                 }
@@ -1502,9 +1502,9 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                         }
                     }
                     //
-                    for (int col = rowCount; col > currentRowIndex; col--)
+                    for (int r = rowCount; r > currentRowIndex; r--)
                     {
-                        if (this.isMatch(currentColIndex, col, findWhat, isMatchWholeWord, isMatchCase))
+                        if (this.isMatch(currentColIndex, r, findWhat, isMatchWholeWord, isMatchCase))
                         {
                             return true;
                         }
@@ -1513,9 +1513,9 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                 else
                 {
                     //from the currentRow to the lower rows in same column
-                    for (int cur = currentRowIndex + 1; cur <= rowCount; cur++)
+                    for (int r = currentRowIndex + 1; r <= rowCount; r++)
                     {
-                        if (isMatch(currentColIndex, cur, findWhat, isMatchWholeWord, isMatchCase))
+                        if (isMatch(currentColIndex, r, findWhat, isMatchWholeWord, isMatchCase))
                         {
                             return true;
                         }
@@ -1523,22 +1523,22 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                     if (!isActiveColumnOnly)
                     {
                         // between right columns and the last column, from first row to last row
-                        for (int x = currentColIndex + 1; x <= columnCount; x++)
+                        for (int c = currentColIndex + 1; c <= columnCount; c++)
                         {
-                            for (int cur = 0; cur <= rowCount; cur++)
+                            for (int r = 0; r <= rowCount; r++)
                             {
-                                if (this.isMatch(x, cur, findWhat, isMatchWholeWord, isMatchCase))
+                                if (this.isMatch(c, r, findWhat, isMatchWholeWord, isMatchCase))
                                 {
                                     return true;
                                 }
                             }
                         }
                         // between first column and current column, from first row to last row...
-                        for (int lc = 0; lc < currentColIndex; lc++)
+                        for (int c = 0; c < currentColIndex; c++)
                         {
-                            for (int cur = 0; cur <= rowCount; cur++)
+                            for (int r = 0; r <= rowCount; r++)
                             {
-                                if (this.isMatch(lc, cur, findWhat, isMatchWholeWord, isMatchCase))
+                                if (this.isMatch(c, r, findWhat, isMatchWholeWord, isMatchCase))
                                 {
                                     return true;
                                 }
@@ -1546,9 +1546,9 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                         }
                     }
                     //
-                    for (int cur = 0; cur < currentRowIndex; cur++)
+                    for (int r = 0; r < currentRowIndex; r++)
                     {
-                        if (isMatch(currentColIndex, cur, findWhat, isMatchWholeWord, isMatchCase))
+                        if (isMatch(currentColIndex, r, findWhat, isMatchWholeWord, isMatchCase))
                         {
                             return true;
                         }
