@@ -35,7 +35,6 @@ namespace dbAnalyst
                 _nullable[i] = string.Empty;
                 _default[i] = string.Empty;
                 _order[i] = 0;
-                _order = new int[dbInstanceCount];
 
                 _isTablePresent[i] = false;
             }

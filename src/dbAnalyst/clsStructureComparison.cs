@@ -310,14 +310,11 @@ namespace dbAnalyst
                 string prevKey = null;
                 string thisKey = null;
 
-                string prevIndex = null;
                 string currIndex = null;
                 string indexTable = null;
-                string indexProps = null;
 
                 StringBuilder columns = null;
                 StringBuilder props = null;
-                clsIndex index;
 
                 foreach (DataRow r in ds.Tables[1].Rows)
                 {

@@ -526,7 +526,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
         {
             get
             {
-                DataTable dt = (DataTable)this.DataSource;
+                DataTable dt = this.DataSource;
                 if (dt.DefaultView.RowFilter.Length == 0)
                 {
                     return this.RowFilterDisplayNone;
@@ -1228,7 +1228,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
             {
                 int[] cols = this.GetVisibleColumnIndexesInDisplayIndexOrder();
                 string[] colTypes = new string[cols.Length];
-                DataTable dt = (DataTable)this.DataSource;
+                DataTable dt = this.DataSource;
                 for (int i = 0; i < colTypes.Length; i++)
                 {
                     colTypes[i] = dt.Columns[cols[i]].DataType.ToString();
@@ -1338,7 +1338,6 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
             if (msg.Msg == 256)
             {
                 Keys keyCode = (Keys)((int)msg.WParam);
-                Keys modifier = Control.ModifierKeys;
                 bool isShift = (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
                 bool isCtrl = (Control.ModifierKeys & Keys.Control) == Keys.Control;
                 //
