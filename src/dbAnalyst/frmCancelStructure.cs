@@ -28,7 +28,7 @@ namespace dbAnalyst
 
 		private void Handle_frmCancelStructure_Load(object sender, EventArgs e)
 		{
-			this.Text = string.Format("{0} - Executing Comparison ...", "dbAnalyst(SQL Server) 1.0");
+			this.Text = string.Format("{0} - Executing Comparison ...", AppMain.AppTitle);
 
 			this.lblStatus.Text = string.Empty;
 

@@ -80,7 +80,7 @@ namespace dbAnalyst
 		{
 			this.InitializeComponent();
 			//
-			this.Text = "dbAnalyst(SQL Server) 1.0";
+			this.Text = AppMain.AppTitle;
 
 			//
 			// -- used to clear status bar after period of time
@@ -1161,20 +1161,20 @@ namespace dbAnalyst
 					//
 					DataRow dwRow = dtbResults.NewRow();
 					//
-					dwRow[0]   = objTable;
-					dwRow[1]   = objTable.IsView ? "View" : "Table";
-					dwRow[2]   = objTable.FullName;
-					dwRow[3]   = objTable.AnyOrphanTable;
-					dwRow[4]   = objTable.MatchAnyMismatchDatatype;
-					dwRow[5]   = objTable.MatchAnyMismatchNullable;
-					dwRow[6]   = objTable.MatchAnyMismatchDefault;
-					dwRow[7]   = objTable.MatchAnyOrphan;
-					dwRow[8]   = objTable.MatchAnyMisalign;
+					dwRow[COL_RESULTS_TB_OBJECT]         = objTable;
+					dwRow[COL_RESULTS_TB_TYPE]           = objTable.IsView ? "View" : "Table";
+					dwRow[COL_RESULTS_TB_NAME]           = objTable.FullName;
+					dwRow[COL_RESULTS_TB_MATCH_TABLE]    = objTable.AnyOrphanTable;
+					dwRow[COL_RESULTS_TB_MATCH_DATATYPE] = objTable.MatchAnyMismatchDatatype;
+					dwRow[COL_RESULTS_TB_MATCH_NULLABLE] = objTable.MatchAnyMismatchNullable;
+					dwRow[COL_RESULTS_TB_MATCH_DEFAULT]  = objTable.MatchAnyMismatchDefault;
+					dwRow[COL_RESULTS_TB_MATCH_ORPHAN]   = objTable.MatchAnyOrphan;
+					dwRow[COL_RESULTS_TB_MATCH_ORDER]    = objTable.MatchAnyMisalign;
 					for (int intDb = 0; intDb < this._objStructureComparison.Connections.Count; intDb++)
 					{
 						if (objTable.IsPresent[intDb])
 						{
-							dwRow[9 + intDb]   = "present";
+							dwRow[COL_RESULTS_TB_MATCH_ORDER + 1 + intDb] = "present";
 						}
 					}
 					//
@@ -1193,13 +1193,13 @@ namespace dbAnalyst
 			this._isLoadingStructure                   = false;
 			this._dgvStructureResultsTables.AutoSizeCols(50);
 			this._dgvStructureResultsTables.AutoResizeColumnHeadersHeight();
-			_dgvStructureResultsTables.Columns[3].Visible = false;
-			_dgvStructureResultsTables.Columns[4].Width = 18;
-			_dgvStructureResultsTables.Columns[5].Width = 18;
-			_dgvStructureResultsTables.Columns[6].Width = 18;
-			_dgvStructureResultsTables.Columns[7].Width = 18;
-			_dgvStructureResultsTables.Columns[8].Width = 18;
-			_dgvStructureResultsTables.Columns[0].Visible = false;
+			_dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_TABLE].Visible = false;
+			_dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_DATATYPE].Width = 18;
+			_dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_NULLABLE].Width = 18;
+			_dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_DEFAULT].Width = 18;
+			_dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_ORPHAN].Width = 18;
+			_dgvStructureResultsTables.Columns[COL_RESULTS_TB_MATCH_ORDER].Width = 18;
+			_dgvStructureResultsTables.Columns[COL_RESULTS_TB_OBJECT].Visible = false;
 			foreach (DataGridViewColumn col in this._dgvStructureResultsTables.Columns)
 			{
 				col.SortMode = DataGridViewColumnSortMode.NotSortable;
