@@ -10,13 +10,15 @@ namespace dbAnalyst.Tests
 	public class clsComparisonTests
 	{
 		private const string SQL_A = @"
+			create domain nvarchar as text;
 			create table customer (id int primary key, name varchar(50) not null, email varchar(100), status int default 0);
 			create table orders (id int primary key, customer_id int constraint fk_orders_customer_a references customer (id), total numeric(10,2));
-			create table legacy (id int, customer_id int constraint fk_legacy_customer references customer (id));
+			create table legacy (id int, customer_id int constraint fk_legacy_customer references customer (id), note nvarchar);
 			create index ix_orders_customer_a on orders (customer_id);
 			create index ix_orders_total on orders (total);
 			create index ix_customer_email on customer (email desc) include (name);
 			create procedure refresh_totals() language sql as $$ UPDATE orders SET total = 0 $$;
+			create procedure dtotal() language sql as $$ select 1 $$;
 			create view big_orders as select id, total from orders where total > 100;";
 
 		private const string SQL_B = @"
@@ -88,6 +90,7 @@ namespace dbAnalyst.Tests
 				DataRow rLegacy = Row(frm, "_dgvStructureResultsTables", "public.legacy");
 				Assert.Equal("present", rLegacy[9]);
 				Assert.Equal(System.DBNull.Value, rLegacy[10]);
+				Assert.Equal("nvarchar (-1)", clsTestSupport.Field<clsStructureComparison>(frm, "_objStructureComparison").Tables["T.public.legacy"].Columns["note"].Datatype[0]);
 
 				// -- the column detail of the selected table
 				sbDataGridView dgvTables = clsTestSupport.Field<sbDataGridView>(frm, "_dgvStructureResultsTables");
@@ -122,6 +125,7 @@ namespace dbAnalyst.Tests
 				Assert.Equal("c-", Flags(rProc, "x", "o"));
 				Assert.Equal("version: 1\n\n UPDATE orders SET total = 0", rProc[3]);
 				Assert.Equal("version: 2\n\n update orders set total = 0", rProc[4]);
+				Assert.Equal("-o", Flags(Row(frm, "_dgvStructureResultsStoredProcedures", "public.dtotal"), "x", "o"));
 				DataRow rView = Row(frm, "_dgvStructureResultsViewDef", "public.big_orders");
 				Assert.Equal("x-", Flags(rView, "x", "o"));
 				Assert.Contains("100", rView[3].ToString());

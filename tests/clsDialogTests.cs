@@ -39,7 +39,7 @@ namespace dbAnalyst.Tests
 			frmMain frm = clsTestSupport.StartMain();
 			string strArgs = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".args");
 			string strUtility = strArgs + ".sh";
-			File.WriteAllText(strUtility, "#!/bin/sh\nprintf '%s\\n' \"$@\" > '" + strArgs + "'\n");
+			File.WriteAllText(strUtility, "#!/bin/sh\nhead -c 200000 /dev/zero\nprintf '%s\\n' \"$@\" > '" + strArgs + "'\n");	// a chatty utility
 			File.SetAttributes(strUtility, (FileAttributes)unchecked((int)0x80000000 | (0x1ED << 16)));	// executable
 			AppSettings.Application_CompareUtility = strUtility;
 

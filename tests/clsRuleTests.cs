@@ -11,6 +11,7 @@ namespace dbAnalyst.Tests
 		[InlineData("select a from t left  outer join u on t.id = u.id\r\n  order by a", "select a\nfrom t\nleft outer join u on t.id = u.id\norder by a")]
 		[InlineData("exec p @x = 1 ;\ngo", "exec p @x = 1\n;\n\ngo")]
 		[InlineData("select 'it''s' from t where a<>b or c >= 1", "select 'it''s'\nfrom t\nwhere a <> b\nor c >= 1")]
+		[InlineData("select '[x]' as [my col], [a] from [dbo].[t]", "select '[x]' as [my col]\n, a\nfrom dbo.t")]
 		public void ConformedSqlDropsCommentsKeepsLiteralsAndBreaksAtKeywords(string sql, string conformed)
 		{
 			Assert.Equal(conformed, new clsSQLStatement(sql).ConformedSQL);
@@ -155,6 +156,23 @@ namespace dbAnalyst.Tests
 			AppSettings.Initialize();
 			Assert.Equal("/opt/it's/compare", AppSettings.Application_CompareUtility);
 			Assert.False(AppSettings.Application_ShowAboutFormAtStartup);
+		}
+
+		[Fact]
+		public void QueuedSettingsAreAllUndoneWhenOneFails()
+		{
+			clsTestSupport.UseDataFolder();
+			AppSettings.Initialize();
+			using (System.Data.SQLite.SQLiteConnection cx = new System.Data.SQLite.SQLiteConnection("Data Source=" + AppSettings.Application_DataFolder + "dbAnalyst_Settings.db"))
+			{
+				cx.Open();
+				new System.Data.SQLite.SQLiteCommand("create trigger refuse before insert on settings_tb when new.key_tx = 'Application_ShowAboutFormAtStartup' begin select raise(abort, 'refused'); end", cx).ExecuteNonQuery();
+			}
+			AppSettings.IsImmediateExecute = false;
+			AppSettings.Application_CompareUtility = "/usr/bin/diff";
+			AppSettings.Application_ShowAboutFormAtStartup = false;
+			Assert.Throws<System.Data.SQLite.SQLiteException>(() => AppSettings.IsImmediateExecute = true);
+			Assert.Equal(string.Empty, AppSettings.Application_CompareUtility);
 		}
 	}
 }

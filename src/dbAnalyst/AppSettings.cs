@@ -52,11 +52,14 @@ namespace dbAnalyst {
 					_settingsCmd.CommandText = sql;
 					_settingsCmd.ExecuteNonQuery();
 				}
+				tran.Commit();
+			} catch {
+				if (tran != null) {
+					tran.Rollback();
+				}
+				throw;
 			} finally {
 				_sqlStatements.Clear();
-				if (tran != null) {
-					tran.Commit();
-				}
 				if (_settingsCon.State == ConnectionState.Open) {
 					_settingsCon.Close();
 				}

@@ -75,7 +75,7 @@ namespace dbAnalyst
 			// support both, while still others don't use either.
 			System.Diagnostics.Process p = new System.Diagnostics.Process();
 			p.StartInfo.UseShellExecute = false;
-			p.StartInfo.RedirectStandardOutput = true;
+			p.StartInfo.RedirectStandardOutput = false;
 			p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
 			p.StartInfo.FileName = ExeFileName;
 			p.Start();
@@ -87,7 +87,7 @@ namespace dbAnalyst
 			// support both, while still others don't use either.
 			System.Diagnostics.Process p = new System.Diagnostics.Process();
 			p.StartInfo.UseShellExecute = false;
-			p.StartInfo.RedirectStandardOutput = true;
+			p.StartInfo.RedirectStandardOutput = false;
 			p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
 			p.StartInfo.FileName = ExeFileName;
 			p.StartInfo.Arguments = Arguments;

@@ -33,7 +33,6 @@ namespace dbAnalyst
 
 		private void Execute()
 		{
-			bool isOpen = false;
 			OleDbConnection cx = null;
 			try
 			{
@@ -42,7 +41,6 @@ namespace dbAnalyst
 				{
 					_status = "Opening Connection";
 					cx.Open();
-					isOpen = true;
 
 					_status = "Executing Query";
 					_ds = new DataSet();
@@ -56,7 +54,7 @@ namespace dbAnalyst
 			}
 			finally
 			{
-				if (isOpen) cx.Close();
+				if (cx != null) cx.Close();
 				_status = "Done";
 				_isDone = true;
 			}

@@ -60,8 +60,7 @@ namespace dbAnalyst
 
 					previousToken = token;
 				}
-				return sbSQL.Replace("[", string.Empty).Replace("]", string.Empty)
-					.ToString().Trim().TrimEnd(';').Trim();
+				return sbSQL.ToString().Trim().TrimEnd(';').Trim();
 			}
 		}
 
@@ -300,7 +299,7 @@ namespace dbAnalyst
 				}
 				else if (_literalTokens.ContainsKey(m.Value))
 				{
-					tokens.Add(_literalTokens[m.Value]); 
+					tokens.Add(Regex.Replace(_literalTokens[m.Value], @"^\[([\w@#$]+)\]$", "$1"));	// [name] of a regular identifier loses its brackets
 				}
 				else
 				{

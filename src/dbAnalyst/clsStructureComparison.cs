@@ -82,7 +82,7 @@ namespace dbAnalyst
             SQLtablestep1.Append("  ,c.column_id as [column_id]\n");
             SQLtablestep1.Append("  ,c.name as [column]\n");
             SQLtablestep1.Append("  ,case when t.name in ('char', 'varchar', 'text', 'image') then t.name + ' (' + cast(c.max_length as varchar) + ')'\n");
-            SQLtablestep1.Append("        when t.name in ('nchar', 'nvarchar', 'ntext')       then t.name + ' (' + cast(c.max_length / 2 as varchar) + ')'\n");
+            SQLtablestep1.Append("        when t.name in ('nchar', 'nvarchar', 'ntext')       then t.name + ' (' + cast(case when c.max_length = -1 then -1 else c.max_length / 2 end as varchar) + ')'\n");
             SQLtablestep1.Append("        when t.name in ('decimal', 'numeric')               then t.name + ' (' + cast(c.precision as varchar) + ',' + cast(c.scale as varchar) +')'\n");
             SQLtablestep1.Append("        else                                                     t.name\n");
             SQLtablestep1.Append("   end as [data_type]\n");
@@ -181,7 +181,7 @@ namespace dbAnalyst
             SQLspStep1.Append("from sysobjects a\n");
             SQLspStep1.Append("inner join syscomments b on a.id = b.id\n");
             SQLspStep1.Append("where a.xtype='P'\n");
-            SQLspStep1.Append("  and a.name not like 'dt_%'\n"); // exclude sys system procs
+            SQLspStep1.Append("  and a.name not like 'dt\\_%' escape '\\'\n"); // exclude sys system procs
             SQLspStep1.Append("order by 3,1,2\n");
 
             // SQL to get view definition

@@ -621,6 +621,7 @@ namespace dbAnalyst
 			proHelp.StartInfo.WindowStyle            = ProcessWindowStyle.Normal;
 			proHelp.StartInfo.FileName               = insFileInfo.FullName;
 			proHelp.Start();
+			proHelp.Dispose();
 		}
 
 		private void Handle_tsmiToolsOptions_Click(object sender, EventArgs e)
