@@ -83,15 +83,18 @@ namespace dbAnalyst.Tests
 			Assert.Contains("<tr><th>name</th><th>qty</th><th>note</th></tr>", strHtml);
 			Assert.Contains(">Banana</td><td style='color:#000000;background-color:#FFFFFF;'>12</td><td style='color:#000000;background-color:#FFFFFF;'></td></tr>", strHtml);
 
+			bool isWrapLengthEnabled = true;
 			using (new clsModalWatcher(typeof(frmCopySpecial), dlg =>
 			{
 				((frmCopySpecial)dlg).ApplFormat = "FixedWidth";
+				isWrapLengthEnabled = ((frmCopySpecial)dlg).nudFixedWidthWrapLength.Enabled;
 				((frmCopySpecial)dlg).btnCopy.PerformClick();
 			}))
 			{
 				Assert.True(clsTestSupport.Key(dgv, Keys.C, Keys.Control | Keys.Shift));
 			}
 			Assert.Equal(strNoWrap, Clipboard.GetText());
+			Assert.False(isWrapLengthEnabled);		// wrapping starts unchecked
 
 			dgv[2, 0].Value = "{café}";
 			using (new clsModalWatcher(typeof(frmCopySpecial), dlg =>
@@ -103,6 +106,12 @@ namespace dbAnalyst.Tests
 				clsTestSupport.Key(dgv, Keys.C, Keys.Control | Keys.Shift);
 			}
 			Assert.Contains(@"apple  3   \{caf\u233?\}", (string)Clipboard.GetData(DataFormats.Rtf));
+			using (new clsModalWatcher(typeof(frmCopySpecial), dlg => ((frmCopySpecial)dlg).btnCopy.PerformClick()))
+			{
+				clsTestSupport.Key(dgv, Keys.C, Keys.Control | Keys.Shift);
+			}
+			string strClipHtml = (string)Clipboard.GetData(DataFormats.Html);
+			Assert.Contains("EndHTML:" + (System.Text.Encoding.UTF8.GetByteCount(strClipHtml.Substring(strClipHtml.IndexOf('<'))) + 101).ToString("000000000"), strClipHtml);
 			dgv.FindForm().Close();
 		}
 

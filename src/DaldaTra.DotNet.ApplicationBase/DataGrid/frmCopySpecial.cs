@@ -50,6 +50,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
 
             chkWrapColumnText.Enabled           = true;
             nudFixedWidthWrapLength.Value       = 40;
+            chkWrapColumnText_CheckedChanged(chkWrapColumnText, EventArgs.Empty);
         }
 
         #region Public Properties
@@ -209,7 +210,7 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
         {
             // build the clipboard formating required for html to work correctly
 			StringBuilder sbClipHtml = new StringBuilder(strHTML.Length);
-			string strHTMLEnd = (strHTML.Length + 101).ToString().PadLeft(9, '0');
+			string strHTMLEnd = (Encoding.UTF8.GetByteCount(strHTML) + 101).ToString().PadLeft(9, '0');	// offsets count UTF-8 bytes
 			sbClipHtml.Append("Version:1.0" + Environment.NewLine);
 			sbClipHtml.Append("StartHTML:000000101" + Environment.NewLine);
 			sbClipHtml.Append("EndHTML:" + strHTMLEnd + Environment.NewLine);
