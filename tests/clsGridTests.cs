@@ -115,6 +115,29 @@ namespace dbAnalyst.Tests
 			dgv.FindForm().Close();
 		}
 
+		[Fact]
+		public void ShiftSpaceSelectsTheColumnOnlyWhenItIsNotSortable()
+		{
+			sbDataGridView dgv = usrGrid();
+			DataGridViewSelectionMode selectionMode = dgv.SelectionMode;
+			dgv.CurrentCell = dgv[1, 1];
+			clsTestSupport.Key(dgv, Keys.Space, Keys.Shift);
+			Assert.Equal(selectionMode, dgv.SelectionMode);
+			Assert.False(dgv.Columns[1].Selected);
+			usrSelect(dgv, 0, 2, 0, 2);
+			clsTestSupport.Key(dgv, Keys.C, Keys.Control);
+			Assert.Equal("cherry", Clipboard.GetText().TrimEnd());
+			foreach (DataGridViewColumn objColumn in dgv.Columns)
+			{
+				objColumn.SortMode = DataGridViewColumnSortMode.NotSortable;		// as frmMain makes the tables grid's columns
+			}
+			dgv.CurrentCell = dgv[1, 1];
+			clsTestSupport.Key(dgv, Keys.Space, Keys.Shift);
+			Assert.Equal(DataGridViewSelectionMode.ColumnHeaderSelect, dgv.SelectionMode);
+			Assert.True(dgv.Columns[1].Selected);
+			dgv.FindForm().Close();
+		}
+
 		[Theory]
 		[InlineData(0, 0, "3", false, false, false, false, true, 1, 0)]		// by row, down: the next cell of the row
 		[InlineData(1, 0, "3", false, false, false, false, true, 1, 2)]		// by row, down: the rows below

@@ -1346,6 +1346,11 @@ namespace DaldaTra.DotNet.ApplicationBase.DataGrid
                     if (isShift)
                     {
                         // Select Column
+                        // No column select if sortable...
+                        if (this.Columns[this.CurrentCell.ColumnIndex].SortMode != DataGridViewColumnSortMode.NotSortable)
+                        {
+                            return true;
+                        }
                         if (this.SelectionMode != DataGridViewSelectionMode.ColumnHeaderSelect)
                         {
                             this.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
